@@ -1,0 +1,87 @@
+using UnityEngine;
+
+public class CharacterMove : MonoBehaviour {
+	CharacterController controller;
+	public GameObject showButton;
+	float q;
+	int num;
+	public Transform[] axeObj;
+	public GameObject cam;
+	float moveSpeed = 4f;
+	float mouseSpeed = 60f;
+	float chargeCounter;
+	bool buttonBool = true;
+	int axesRemaining = 10;
+	public UILabel axeLabel;
+	public UIProgressBar axePower;
+
+	void Start ()
+	{
+		controller = GetComponent<CharacterController>();
+		Screen.lockCursor = true;
+	}
+
+	void Update()
+	{
+		// num indexes the axe in hand. Once every axe in axeObj is thrown, only the end-of-round
+		// check below runs.
+		if(num < axeObj.Length)
+		{
+			if(Input.GetButton("Fire1"))
+			{
+				axeObj[num].Rotate(Vector3.right * Time.deltaTime * 30);
+				chargeCounter += Time.deltaTime;
+				axePower.GetComponent<TweenAlpha>().PlayForward();
+				// The bar fills after 2 seconds held (1 s gives 0.5), but chargeCounter keeps
+				// growing past that.
+				axePower.value = chargeCounter/2;
+			}
+
+			// A release under 0.2 s throws nothing and chargeCounter is not reset, so it carries
+			// into the next hold.
+			if(!Input.GetButton("Fire1") && chargeCounter > 0.2)
+			{
+				axePower.GetComponent<TweenAlpha>().PlayReverse();
+
+				Vector3 imDir = (cam.transform.position - transform.position).normalized;
+
+				axeObj[num].parent = null;
+				axeObj[num].rigidbody.isKinematic = false;
+				axeObj[num].collider.isTrigger = false;
+				// The impulse scales with hold time: 1.5 s held gives 150 along the axe's local
+				// up.
+				axeObj[num].rigidbody.AddRelativeForce(Vector3.up * chargeCounter * 100f, ForceMode.Impulse);
+				axeObj[num].rigidbody.AddRelativeTorque(Vector3.left * 8000);
+				chargeCounter = 0;
+				num ++;
+				axesRemaining --;
+				if(axesRemaining == 0)
+				{
+					buttonBool = false;
+				}
+				axeLabel.text = axesRemaining + " Axes Left";
+
+				if(num < axeObj.Length)
+				{
+					axeObj[num].GetComponent<TweenPosition>().PlayForward();
+				}
+				return;
+			}
+		}
+
+		// Two seconds after the last throw, show the button and free the cursor. Setting
+		// buttonBool stops this from running again.
+		if(axesRemaining == 0 && buttonBool == false)
+		{
+			q += Time.deltaTime;
+			if(q > 2)
+			{
+				showButton.GetComponent<TweenAlpha>().PlayForward();
+				Screen.lockCursor = false;
+				buttonBool = true;
+			}
+		}
+	}
+
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ExitScript : MonoBehaviour {
+	
+	
+	public void CloseApplication()
+	{
+		Application.Quit();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SeatController : MonoBehaviour {
+	
+	public bool taken;
+	public bool reserved;
+
+}
