@@ -116,7 +116,7 @@ public class EmployeeAI : MonoBehaviour
             // A phase flag marks that a step has started and its Done flag marks that it has
             // finished. Every branch checks object01 for null, so a job whose object has gone is
             // never processed.
-            if (currentJob.GetComponent<JobStone>().type == JobQueue.jobType.assistClient && object01() != null)
+            if (currentJob.GetComponent<JobStone>().type == JobQueue.jobType.seatClient && object01() != null)
             {
                 //phase 01 move to object01 and look at the object // just move
                 if (phase01() == false)
