@@ -33,7 +33,7 @@ public class ConfirmController : MonoBehaviour {
 	public void HireNowButton(){
 		// Here cooking is passed before research, the reverse of SetConfirmationDetail's parameter
 		// order.
-		employmentMaster.EmployNow(nameObj.text ,0, hiringFee, wageFee, age, speed, energy, cooking, research);
+		employmentMaster.EmployNow(nameObj.text ,reference.GetComponent<EmploymentCore>().position, hiringFee, wageFee, age, speed, energy, cooking, research);
 		reference.SetActive(false);
 	}
 

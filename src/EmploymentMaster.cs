@@ -46,6 +46,8 @@ public class EmploymentMaster : MonoBehaviour {
         employee.GetComponent<EmployeeAI>().wageFee = wageFee;
         employee.GetComponent<EmployeeAI>().hiringFee = hiringFee;
 
+        GetComponent<PurchaseCentral>().PayMoney(hiringFee);
+
 
         //Random message
         var x = Random.Range(0, employMessage.Length);

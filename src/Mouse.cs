@@ -22,6 +22,7 @@ public class Mouse : MonoBehaviour {
 	void Update () {
 		SnapToPoint();
 		MouseScroll();
+		ZoomView();
 	}
 	
 	void MouseScroll () {

@@ -25,7 +25,7 @@ public class TimedMessageMaker : MonoBehaviour {
 	
 	/// <summary>
 	/// The welcome timeline runs on t from startup: red at 2s, financial at 4s, second red at 6s,
-	/// after which t is reset.
+	/// after which t is reset and the random challenges begin.
 	/// </summary>
 	void FixedUpdate () {
 		
@@ -48,13 +48,14 @@ public class TimedMessageMaker : MonoBehaviour {
 				messageMaster.AddRedMessage(secondWelcomeTextTitle + " \n \n" + secondWelcomeText);
 				t = 0;
 				messageSystem = false;
+				randomizedChallenge = true;
 			}
 			
 		}
 		
-		// t only advances while messageSystem is on, so once the intro ends this block never
-		// fires.
+		// Once the intro ends, a random event stone is made every 300 s.
 		if(randomizedChallenge) {
+			t += Time.deltaTime;
 			if(t > 300f) {
 				t = 0f;
 				int rand = Random.Range(0, eventStone.Length);

@@ -41,6 +41,21 @@ public class Timer : MonoBehaviour {
 			minutes = 0;
 			hours++;
 			
+			// After 12 comes 1 and AM/PM flips, before the hour's events, so 1 PM is seen.
+			if(hours >= 13) {
+				hours = 1;
+				
+				if (isPM) {
+					isPM = false;
+					pmString = " AM";
+				}
+				
+				else if (!isPM) {
+					isPM = true;
+					pmString = " PM";
+				}
+			}
+			
 			if(hours == 1 && isPM) {
 				GetComponent<PurchaseCentral>().DailyReport();
 			}
@@ -56,24 +71,6 @@ public class Timer : MonoBehaviour {
 			}
 			
 			AdjustBrightness();
-		}
-		
-		// After 12 comes 1 and AM/PM flips. This frame returns before LightSmoother, so the 1
-		// o'clock target set above starts on the next frame.
-		if(hours >= 13) {
-			hours = 1;
-			
-			if (isPM) {
-				isPM = false;
-				pmString = " AM";
-			}
-			
-			else if (!isPM) {
-				isPM = true;
-				pmString = " PM";
-			}
-
-			return;
 		}
 		
 		LightSmoother();
