@@ -59,7 +59,7 @@ public static class Program
 			case "press": Input.Press(word[1]); return "release " + word[1];
 			case "hold": Input.Press(word[1]); return null;
 			case "release": Input.Release(word[1]); return null;
-			case "axis": Input.SetAxis(word[1], Number(word[2])); return null;
+			case "axis": Input.SetAxis(string.Join(" ", word, 1, word.Length - 2), Number(word[word.Length - 1])); return null;
 			case "mouse": Input.mousePosition = new Vector3(Number(word[1]), Number(word[2]), 0); return null;
 		}
 		GameObject target = GameObject.Find(word[1]);

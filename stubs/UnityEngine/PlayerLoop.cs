@@ -30,6 +30,7 @@ namespace UnityEngine
 			levelToLoad = null;
 			quit = false;
 			Time.time = 0;
+			Time.timeScale = 1;
 			Input.Clear();
 			PlayerPrefs.DeleteAll();
 			QualitySettings.antiAliasing = 0;
