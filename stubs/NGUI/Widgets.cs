@@ -16,7 +16,7 @@ public class UILabel : UIWidget
 		get { return shown; }
 		set
 		{
-			if (value != shown && gameObject.live && !PlayerLoop.building) PlayerLoop.Print(name + ": " + value);
+			PlayerLoop.ShowText(this, shown, value);
 			shown = value;
 		}
 	}

@@ -43,7 +43,7 @@ namespace UnityEngine
 			get { return shown; }
 			set
 			{
-				if (value != shown && gameObject.live && !PlayerLoop.building) PlayerLoop.Print(name + ": " + value);
+				PlayerLoop.ShowText(this, shown, value);
 				shown = value;
 			}
 		}

@@ -23,6 +23,12 @@ namespace UnityEngine
 
 		public static void Print(string line) { Output(string.Format("{0,7:F2} {1}", Time.time, line.Replace("\n", " "))); }
 
+		// The host shows each change of an active label's or text mesh's text.
+		internal static void ShowText(Component owner, string shown, string value)
+		{
+			if (value != shown && owner.gameObject.live && !building) Print(owner.name + ": " + value);
+		}
+
 		public static void Reset()
 		{
 			objects.Clear();
