@@ -104,7 +104,13 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public bool isKinematic;
+		bool kinematic;
+		// A kinematic body is moved by no force, so it keeps no velocity.
+		public bool isKinematic
+		{
+			get { return kinematic; }
+			set { kinematic = value; if (value) velocity = Vector3.zero; }
+		}
 		public bool useGravity = true;
 		public Vector3 velocity;
 		public void AddRelativeForce(Vector3 force, ForceMode mode) { velocity += transform.TransformDirection(force); }
@@ -190,16 +196,17 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float pitch = 1f;
 		float level = 1f;
-		float startTime, endTime = -1f;
+		float endTime = -1f;
 		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
-		public bool isPlaying { get { return Time.time >= startTime && Time.time < endTime; } }
+		// A delayed clip counts as playing from the call, so a script that waits for silence does
+		// not start it again during the delay.
+		public bool isPlaying { get { return Time.time < endTime; } }
 
 		public void Play() { PlayDelayed(0f); }
 		public void PlayDelayed(float delay)
 		{
 			if (clip == null) return;
-			startTime = Time.time + delay;
-			endTime = startTime + clip.length;
+			endTime = Time.time + delay + clip.length;
 			PlayerLoop.Print(name + " plays " + clip.name);
 		}
 		public void PlayOneShot(AudioClip oneShot)
