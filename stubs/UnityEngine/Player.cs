@@ -30,8 +30,6 @@ namespace UnityEngine
 
 		public static bool GetButton(string name) { return held.Contains(name); }
 		public static bool GetButtonDown(string name) { return down.Contains(name); }
-		public static bool GetButtonUp(string name) { return up.Contains(name); }
-		public static bool GetKey(KeyCode key) { return held.Contains(key.ToString()); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key.ToString()); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString()); }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
@@ -61,7 +59,6 @@ namespace UnityEngine
 	{
 		public int width;
 		public int height;
-		public int refreshRate;
 	}
 
 	public static class Screen
@@ -76,9 +73,9 @@ namespace UnityEngine
 			get
 			{
 				return new[] {
-					new Resolution { width = 1280, height = 720, refreshRate = 60 },
-					new Resolution { width = 1600, height = 900, refreshRate = 60 },
-					new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
+					new Resolution { width = 1280, height = 720 },
+					new Resolution { width = 1600, height = 900 },
+					new Resolution { width = 1920, height = 1080 } };
 			}
 		}
 		public static void SetResolution(int width, int height, bool fullscreen)

@@ -69,7 +69,6 @@ namespace UnityEngine
 		{
 			if (worldPosition != position) rotation = Quaternion.LookRotation(worldPosition - position);
 		}
-		public void LookAt(Transform target) { LookAt(target.position); }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
 	}
