@@ -73,6 +73,17 @@ public class RuleTests : Game
 	}
 
 	[Fact]
+	public void DecliningARaiseSendsTheWorkerAway()
+	{
+		Load("level01");
+		var worker = Hire(0);
+		worker.GetComponent<EmployeeAI>().MakeDemand();
+		Play("send BlueMessage(Clone) OnClickMessage", "send MessagePanel OnClickNo");
+		Assert.True(worker.GetComponent<EmployeeAI>().isLeaving);
+		Assert.True(RunUntil(() => worker == null, 60));
+	}
+
+	[Fact]
 	public void DailyReportBandsMeetAtTheirEdges()
 	{
 		Load("level01");
