@@ -66,8 +66,7 @@ namespace UnityEngine
 			}
 			var leaving = objects.FindAll(g => !g.transform.root.gameObject.kept);
 			foreach (var g in leaving) if (g.live) SendDisable(g);
-			foreach (var g in leaving) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
-			objects.RemoveAll(g => g.destroyed);
+			foreach (var g in leaving) MarkDestroyed(g);
 			Application.loadedLevelName = name;
 			Print("scene " + name);
 			int first = objects.Count;
@@ -108,7 +107,7 @@ namespace UnityEngine
 		static List<Behaviour> Behaviours()
 		{
 			var list = new List<Behaviour>();
-			foreach (var g in objects.ToArray()) if (g.live) foreach (var c in g.components) if (c is Behaviour b) list.Add(b);
+			foreach (var g in objects) if (g.live) foreach (var c in g.components) if (c is Behaviour b) list.Add(b);
 			return list;
 		}
 		static bool Alive(Behaviour b) { return !b.destroyed && b.enabled && b.awoken && b.gameObject.live; }
