@@ -36,7 +36,10 @@ public static partial class Scenes
 		var target = Make("Target", 0, 1.5f, 10);
 		target.AddComponent<Collider>();
 		Sound(target, Clip("targetHit"));
-		Tween<TweenRotation>(target).to = new Vector3(0, 0, 180);
+		var spin = Tween<TweenRotation>(target);
+		spin.to = new Vector3(0, 0, 180);
+		spin.eventReceiver = target;
+		spin.callWhenFinished = "OnFinish";
 		var hit = target.AddComponent<OnAxeHit>();
 		hit.textMessage = message;
 		hit.particle = Make("HitParticle");

@@ -62,18 +62,13 @@ public static class Program
 			case "axis": Input.SetAxis(string.Join(" ", word, 1, word.Length - 2), Number(word[word.Length - 1])); return null;
 			case "mouse": Input.mousePosition = new Vector3(Number(word[1]), Number(word[2]), 0); return null;
 		}
-		GameObject target = GameObject.Find(word[1]);
-		if (target == null)
-		{
-			PlayerLoop.Print("no object named " + word[1]);
-			return null;
-		}
+		GameObject target = Named(word[0] == "show" ? line.Substring(5) : word[1]);
+		if (target == null) return null;
 		if (word[0] == "send") target.SendMessage(word[2], word.Length > 3 ? Argument(word[3]) : null);
 		else if (word[0] == "collide")
 		{
-			GameObject other = GameObject.Find(word[2]);
-			if (other == null) PlayerLoop.Print("no object named " + word[2]);
-			else target.SendMessage("OnCollisionEnter", new Collision { gameObject = other, relativeVelocity = new Vector3(0, 0, Number(word[3])), contacts = new[] { new ContactPoint { point = target.transform.position } } });
+			GameObject other = Named(word[2]);
+			if (other != null) target.SendMessage("OnCollisionEnter", new Collision { gameObject = other, relativeVelocity = new Vector3(0, 0, Number(word[3])), contacts = new[] { new ContactPoint { point = target.transform.position } } });
 		}
 		else if (word[0] == "show")
 		{
@@ -84,6 +79,18 @@ public static class Program
 		}
 		else PlayerLoop.Print("unknown input: " + line);
 		return null;
+	}
+
+	/// <summary>
+	/// Finds an input line's object; "name#N" is the Nth live object of that name.
+	/// </summary>
+	static GameObject Named(string name)
+	{
+		int mark = name.LastIndexOf('#');
+		int number;
+		GameObject found = mark > 0 && int.TryParse(name.Substring(mark + 1), out number) ? PlayerLoop.Find(name.Substring(0, mark), number) : GameObject.Find(name);
+		if (found == null) PlayerLoop.Print("no object named " + name);
+		return found;
 	}
 
 	static object Argument(string text)

@@ -120,6 +120,7 @@ public static partial class Scenes
 		newGame.light01 = Make("Light01", -3, 4, 0).AddComponent<Light>();
 		newGame.light02 = Make("Light02", 3, 4, 0).AddComponent<Light>();
 		newGame.original = new Color(1, 0.8f, 0.6f);
+		newGame.light01.color = newGame.light02.color = newGame.original;
 		newGame.newColor = new Color(1, 0.4f, 0.1f);
 		var parade = Make("Parade", 20, 0, 6).AddComponent<MenuPopulator>();
 		parade.endPoint = Make("ParadeEnd", -20, 0, 6).transform;

@@ -11,6 +11,7 @@ public static partial class Scenes
 	{
 		var master = Make("GameMaster", 0, 0, 0, null, "GameMaster");
 		var core = master.AddComponent<GlobalCore>();
+		core.playRandomVoice = true;
 		var clients = master.AddComponent<ClientMaster>();
 		var jobs = master.AddComponent<JobQueue>();
 		var purchase = master.AddComponent<PurchaseCentral>();
@@ -341,6 +342,7 @@ public static partial class Scenes
 		settings.edS = cam.AddComponent<EdgeDetectEffectNormals>();
 		settings.bloomS = cam.AddComponent<BloomAndLensFlares>();
 		settings.retroS = cam.AddComponent<SimplePixelizer>();
+		settings.retroS.enabled = false;
 		cam.AddComponent<AntialiasingAsPostEffect>().enabled = false;
 	}
 

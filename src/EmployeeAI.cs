@@ -1470,7 +1470,7 @@ public class EmployeeAI : MonoBehaviour
         this.GetComponent<Movement>().SetTarget(entranceTransform);
 
 
-        if ( currentJob != null)
+        if (haveJob)
         {
             // The job is handed back after the exit target is set, so haveJob becomes false. From
             // the next tick on, only ExitShop and wandering drive the worker.

@@ -46,7 +46,6 @@ public class GlobalCore : MonoBehaviour {
 		if(isOpen)
 		{
 			isOpen = false;
-			playRandomVoice = false;
 			
 			var clipNum = Random.Range(0, shopClose.Length);
 			
@@ -61,7 +60,6 @@ public class GlobalCore : MonoBehaviour {
 		else if(!isOpen)
 		{
 			isOpen = true;
-			playRandomVoice = true;
 			
 			var clipNum = Random.Range(0, shopOpen.Length);
 			

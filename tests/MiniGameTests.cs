@@ -29,8 +29,16 @@ public class MiniGameTests : Game
 		Assert.Equal(100, axe.rigidbody.velocity.magnitude, 0);
 		Play("collide Target Axe0 10");
 		Assert.Equal("Good First Shot! - 1", Find<TextMesh>("Message").text);
-		Assert.True(Find<TweenRotation>("Target").enabled && axe.rigidbody.isKinematic);
-		for (int i = 1; i < 10; i++) Throw(0.5f);
+		var spin = Find<TweenRotation>("Target");
+		Assert.True(spin.enabled && axe.rigidbody.isKinematic);
+		Run(2.1f);
+		Assert.False(spin.enabled || spin.factor > 0);
+		Throw(0.5f);
+		Play("collide Target Axe1 10");
+		Assert.Equal("That's two! - 2", Find<TextMesh>("Message").text);
+		Run(0.5f);
+		Assert.True(spin.enabled && spin.factor > 0);
+		for (int i = 2; i < 10; i++) Throw(0.5f);
 		Assert.Equal("0 Axes Left", Text("AxeLabel"));
 		Run(2.1f);
 		Assert.True(Find<TweenAlpha>("ProceedButton").enabled);

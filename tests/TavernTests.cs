@@ -68,7 +68,6 @@ public class TavernTests : Game
 		Run(20);
 		Assert.True(Printed("GameMaster plays shopClose"));
 		Assert.True(Printed("Music plays closedMusic"));
-		Assert.False(Printed("idleVoice"));
 	}
 
 	[Fact]
@@ -239,7 +238,11 @@ public class TavernTests : Game
 		Play("press Fire1");
 		Run(1.5f);
 		Assert.True(worker.GetComponent<NavMeshAgent>().enabled);
-		Assert.True(worker.transform.position.y < 0.9f);
+		Assert.Equal(0, worker.transform.position.y);
+		ai.energy = 100;
+		OneGuest(0);
+		Assert.True(RunUntil(() => Printed("Health++"), 200));
+		Assert.True(RunUntil(() => Tagged("Client").Length == 0 && Tagged("Mug").All(m => !m.GetComponent<MugController>().forWash) && !ai.haveJob, 600));
 		Play("send GameMaster FireWorkerNow");
 		Assert.True(ai.isLeaving);
 		Assert.Null(Master<EmploymentMaster>().currentSelectedWorker);

@@ -265,6 +265,14 @@ namespace UnityEngine
 			return true;
 		}
 
+		// An agent that is enabled puts its object on the navmesh.
+		void OnEnable()
+		{
+			NavMeshHit hit;
+			NavMesh.SamplePosition(transform.position, out hit, 100, 1);
+			transform.position = hit.position;
+		}
+
 		internal void Move(float step)
 		{
 			velocity = Vector3.zero;

@@ -124,8 +124,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (var g in PlayerLoop.objects) if (g.live && g.name == name) return g;
-			return null;
+			return PlayerLoop.Find(name, 1);
 		}
 		public static GameObject FindGameObjectWithTag(string tag)
 		{

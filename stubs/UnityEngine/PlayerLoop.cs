@@ -29,6 +29,13 @@ namespace UnityEngine
 			if (value != shown && owner.gameObject.live && !building) Print(owner.name + ": " + value);
 		}
 
+		// The Nth live object of a name, counted from 1 in the order they were made.
+		public static GameObject Find(string name, int number)
+		{
+			var named = objects.FindAll(g => g.live && g.name == name);
+			return number >= 1 && number <= named.Count ? named[number - 1] : null;
+		}
+
 		public static void Reset()
 		{
 			objects.Clear();
