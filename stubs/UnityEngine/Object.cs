@@ -50,7 +50,7 @@ namespace UnityEngine
 			return Instantiate(original, t.position, t.rotation);
 		}
 
-		public static void Destroy(Object obj) { PlayerLoop.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time)); }
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { PlayerLoop.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 		public static void DontDestroyOnLoad(Object target)
 		{

@@ -32,8 +32,8 @@ namespace UnityEngine
 		// The Nth live object of a name, counted from 1 in the order they were made.
 		public static GameObject Find(string name, int number)
 		{
-			var named = objects.FindAll(g => g.live && g.name == name);
-			return number >= 1 && number <= named.Count ? named[number - 1] : null;
+			foreach (var g in objects) if (g.live && g.name == name && --number == 0) return g;
+			return null;
 		}
 
 		public static void Reset()
@@ -220,7 +220,7 @@ namespace UnityEngine
 		}
 		static object RemapValue(object value, Dictionary<Object, Object> map)
 		{
-			if (value is Object o) return o is Object && map.TryGetValue(o, out Object mapped) ? mapped : value;
+			if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : value;
 			if (value is Array array)
 			{
 				var copy = (Array)array.Clone();
