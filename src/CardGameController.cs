@@ -129,7 +129,7 @@ public class CardGameController : MonoBehaviour {
 
 		if(startShuffle)
 		{
-			if(t == 0)
+			if(t == 0 && shuffleCount < numberOfShuffles)
 			{
 				// New target slots are picked once per move, on the tick where t is 0.
 				ShuffleCardPos();
@@ -137,11 +137,11 @@ public class CardGameController : MonoBehaviour {
 				audio.Play();
 			}
 
-			// shuffleSpeed shortens each move. At speed 1.4 a move lasts about 0.71 s.
-			t += Time.deltaTime * shuffleSpeed;
-
 			if(shuffleCount < numberOfShuffles)
 			{
+				// shuffleSpeed shortens each move. At speed 1.4 a move lasts about 0.71 s.
+				t += Time.deltaTime * shuffleSpeed;
+
 				// Lerping by a growing t carries each card onto its slot by the time t reaches 1.
 				cards[0].position = Vector3.Lerp(cards[0].position, cardPosition[card01].position, t);
 				cards[1].position = Vector3.Lerp(cards[1].position, cardPosition[card02].position, t);

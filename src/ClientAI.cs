@@ -306,7 +306,7 @@ public class ClientAI : MonoBehaviour {
 				GetComponent<IKCtrl>().leftHandObj.GetComponent<TweenRotation>().PlayReverse();
 				GetComponent<Animator>().SetLookAtWeight(0f);
 				Destroy(currentPieInHand.gameObject);
-				thirst--;
+				hunger--;
 				havePie = false;
 				currentPieInHand = null;
 				// This allows MindCore to order again right away.

@@ -241,6 +241,9 @@ public class EmployeeAI : MonoBehaviour
                         SetPhase02Done();
                         SetComplete();
                     }
+                    // Returning keeps Navigate from sending the worker back to the client while it
+                    // steps away.
+                    return;
                 }
 
                 Navigate();
@@ -328,6 +331,9 @@ public class EmployeeAI : MonoBehaviour
                             return;
                         }
                     }
+                    // The empty mug goes back to its rack before the job is handed back.
+                    pitStop01().transform.parent = pitStop01().GetComponent<MugController>().motherObj.transform;
+                    pitStop01().GetComponent<MugController>().motherObj.GetComponent<MugPackController>().PutMugBack(pitStop01());
                     Delegate();
                 }
 
@@ -572,9 +578,12 @@ public class EmployeeAI : MonoBehaviour
                         if (aniCounter > 2) //2 = ani wait
                         {
                             // An empty GameObject records where the broom was picked up, so the
-                            // return step in phase 03 has a target. A new object is created for
-                            // each cleaning job.
-                            pitStop01().GetComponent<BroomController>().pickedUpPositionObj = new GameObject();
+                            // return step in phase 03 has a target. Each broom makes one and reuses
+                            // it for later cleaning jobs.
+                            if (pitStop01().GetComponent<BroomController>().pickedUpPositionObj == null)
+                            {
+                                pitStop01().GetComponent<BroomController>().pickedUpPositionObj = new GameObject();
+                            }
                             pitStop01().GetComponent<BroomController>().pickedUpPositionObj.transform.position = pitStop01().transform.position;
                             SetPhase01Done();
                             ResetAnicounter();
@@ -738,8 +747,9 @@ public class EmployeeAI : MonoBehaviour
                     GameObject[] ovens = GameObject.FindGameObjectsWithTag("Oven");
                     foreach (GameObject oven in ovens)
                     {
-                        // The oven is picked on baking == false, then reserved is set.
-                        if (oven.GetComponent<OvenController>().baking == false)
+                        // The oven is picked on baking == false and reserved == false, then reserved
+                        // is set until the pie is taken out.
+                        if (oven.GetComponent<OvenController>().baking == false && oven.GetComponent<OvenController>().reserved == false)
                         {
                             SetPitStop02(oven);
                             destinationSeat = pitStop02().GetComponent<OvenController>().offset;
@@ -752,6 +762,11 @@ public class EmployeeAI : MonoBehaviour
                             return;
                         }
                     }
+                    // The pie is dropped and its pumpkin given back before the job is handed back.
+                    GetComponent<IKCtrl>().SetIK(false);
+                    Destroy(object02());
+                    pitStop01().GetComponent<PumpkinController>().remaining++;
+                    pitStop01().GetComponent<PumpkinController>().actuallyRemaining++;
                     Delegate();
                 }
 
@@ -1441,6 +1456,12 @@ public class EmployeeAI : MonoBehaviour
         currentJob.GetComponent<JobStone>().phase02Done = false;
         currentJob.GetComponent<JobStone>().phase03 = false;
         currentJob.GetComponent<JobStone>().phase03Done = false;
+
+        // A cook job that is handed back frees the oven it reserved.
+        if (currentJob.GetComponent<JobStone>().type == JobQueue.jobType.cookFood && currentJob.GetComponent<JobStone>().pitStop02 != null)
+        {
+            currentJob.GetComponent<JobStone>().pitStop02.GetComponent<OvenController>().reserved = false;
+        }
 
         currentJob.GetComponent<JobStone>().pitStop01 = null;
         currentJob.GetComponent<JobStone>().pitStop02 = null;

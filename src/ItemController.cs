@@ -67,7 +67,7 @@ public class ItemController : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
-		// Items that fall below -10 are sent back to the spawn transform.
+		// Items that fall below -10 are sent back to the spawn transform, at rest.
 		if(transform.position.y < -10)
 		{
 			if(purchaseCentral == null)
@@ -78,6 +78,8 @@ public class ItemController : MonoBehaviour {
 			transform.position = purchaseCentral.initialTransform.position;
 			
 			transform.rotation = purchaseCentral.initialTransform.rotation;
+			
+			rigidbody.velocity = Vector3.zero;
 		}
 	}
 	

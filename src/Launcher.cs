@@ -68,7 +68,7 @@ public class Launcher : MonoBehaviour
 		if(PlayerPrefs.HasKey("Options"))
 		{	
 			//show the current resolution
-			resolutionNum = PlayerPrefs.GetInt("Resolution");
+			resolutionNum = Mathf.Clamp(PlayerPrefs.GetInt("Resolution"), 0, resolutions.Length - 1);
 			// The saved value is an index into this machine's Screen.resolutions list, not a width
 			// or height.
 			resolutionLabel.text = resolutions[resolutionNum].width + " X " + resolutions[resolutionNum].height;

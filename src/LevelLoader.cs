@@ -39,6 +39,7 @@ public class LevelLoader : MonoBehaviour {
 				{
 					Application.LoadLevelAsync("testScene");
 					loadBool = false;
+					loadCounter = 0;
 					return;
 				}
 				

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// type selects the panel form: 0 notice, 2 finance, 3 wage, 4 investment, 5 offer. Type 1 fills no
-/// form.
+/// type selects the panel form: 0 and 1 notice, 2 finance, 3 wage, 4 investment, 5 offer.
 /// </summary>
 public class MessageBall : MonoBehaviour {
 	public string baseText;
@@ -22,7 +21,7 @@ public class MessageBall : MonoBehaviour {
 	public void OnClickMessage(){
 		// clicked is never reset, so a ball opens the panel only once.
 		if (!clicked){
-			if (type == 0){
+			if (type == 0 || type == 1){
 				messagePanel.GetComponent<MessageController>().NotificationForm(this.gameObject, baseText);
 			}
 			if (type == 2){

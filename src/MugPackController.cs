@@ -58,7 +58,7 @@ public class MugPackController : MonoBehaviour {
 					int i = System.Array.IndexOf(mugs, mug);
 					
 					mugObj.transform.localPosition = mugPos[i];
-					mugObj.transform.localRotation = transform.rotation;
+					mugObj.transform.rotation = transform.rotation;
 					
 					mugObj.GetComponent<MugController>().ready = true;
 					mugObj.GetComponent<MugController>().forWash = false;

@@ -20,5 +20,6 @@ public class OvenController : MonoBehaviour {
 	public void PickedUpFromOven () {
 		transform.parent.GetComponent<OvenMother>().PickedUp();
 		dropToOven = false;
+		reserved = false;
 	}
 }

@@ -156,7 +156,7 @@ public class RuleTests : Game
 	{
 		Load("level01");
 		foreach (var chair in Tagged("Chair")) chair.GetComponent<ChairController>().reserved = true;
-		foreach (var mug in Tagged("Mug")) mug.GetComponent<MugController>().taken = true;
+		foreach (var each in Tagged("Mug")) each.GetComponent<MugController>().taken = true;
 		Find<PumpkinController>("Pumpkin").actuallyRemaining = 0;
 		OneGuest(0);
 		Run(0.1f);
@@ -172,6 +172,20 @@ public class RuleTests : Game
 			var job = stone.GetComponent<JobStone>();
 			Assert.True(job.subject == null && !job.phase01 && !job.phase01Done && job.pitStop01 == null);
 		}
+		// A mug taken up when no barrel has beer, and a pie made when every oven is reserved, are
+		// given back with their jobs.
+		var mug = Tagged("Mug")[0].GetComponent<MugController>();
+		mug.taken = false;
+		Find<BarrelController>("Barrel").actuallyRemaining = 0;
+		Assert.True(RunUntil(() => mug.transform.parent != mug.motherObj.transform, 60));
+		Assert.True(RunUntil(() => mug.transform.parent == mug.motherObj.transform && mug.ready && !mug.taken, 60));
+		mug.taken = true;
+		foreach (var oven in Tagged("Oven")) oven.GetComponent<OvenController>().reserved = true;
+		var pumpkin = Find<PumpkinController>("Pumpkin");
+		pumpkin.actuallyRemaining = 20;
+		Assert.True(RunUntil(() => GameObject.Find("Pie(Clone)") != null, 60));
+		Assert.True(RunUntil(() => GameObject.Find("Pie(Clone)") == null, 60));
+		Assert.True(pumpkin.remaining == 20 && pumpkin.actuallyRemaining == 20);
 	}
 
 	[Fact]

@@ -125,6 +125,7 @@ public class TavernTests : Game
 		Assert.True(RunUntil(() => Printed("Mana++"), 100));
 		Assert.False(fire.activeSelf);
 		Assert.Equal(19, Find<PumpkinController>("Pumpkin").remaining);
+		Assert.All(Tagged("Oven"), oven => Assert.False(oven.GetComponent<OvenController>().reserved));
 	}
 
 	[Fact]
@@ -346,6 +347,10 @@ public class TavernTests : Game
 		Run(6);
 		Assert.DoesNotContain(first, messages);
 		Assert.Equal(new float[] { 0, 45 }, messages.Select(m => m.transform.localPosition.x));
+		Master<MessageMaster>().AddBlueMessageEnchantTiredness();
+		Play("send BlueMessage(Clone) OnClickMessage", "send MessagePanel OnClickClose");
+		Run(3.2f);
+		Assert.Equal(2, messages.Count);
 	}
 
 	[Fact]
