@@ -178,6 +178,7 @@ public class TavernTests : Game
 		timer.gameSpeed = 60;
 		Run(2.1f);
 		Assert.Equal(1.8f, timer.directionalLight.intensity, 3);
+		Assert.Equal(0.6f, timer.sky.MasterIntensity, 3);
 	}
 
 	[Fact]
