@@ -105,8 +105,3 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}
 }
-
-namespace UnityEngine.SocialPlatforms
-{
-	public interface ISocialPlatform { }
-}
