@@ -43,8 +43,6 @@ public class CharacterMove : MonoBehaviour {
 			{
 				axePower.GetComponent<TweenAlpha>().PlayReverse();
 
-				Vector3 imDir = (cam.transform.position - transform.position).normalized;
-
 				axeObj[num].parent = null;
 				axeObj[num].rigidbody.isKinematic = false;
 				axeObj[num].collider.isTrigger = false;

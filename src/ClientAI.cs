@@ -433,15 +433,15 @@ public class ClientAI : MonoBehaviour {
 	/// </summary>
 	public void StartDrinking(GameObject mugObj){
 		GetComponent<IKCtrl>().SetIK(true);
-		GetComponent<ClientAI>().haveMug = true;
-			GetComponent<ClientAI>().currentMugInHand = mugObj;
-			GetComponent<ClientAI>().drinkCounter = 0f;
+		haveMug = true;
+		currentMugInHand = mugObj;
+		drinkCounter = 0f;
 	}
 	public void StartEating(GameObject pieObj){
 		GetComponent<IKCtrl>().SetIK(true);
-		GetComponent<ClientAI>().havePie = true;
-		GetComponent<ClientAI>().currentPieInHand = pieObj;
-		GetComponent<ClientAI>().pieCounter = 0f;
+		havePie = true;
+		currentPieInHand = pieObj;
+		pieCounter = 0f;
 	}
 
 	void SetSpeed(float speedNow){

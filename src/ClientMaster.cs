@@ -38,6 +38,6 @@ public class ClientMaster : MonoBehaviour {
 
 	void InstantiateClient(int clientType){
 		int transformIndex = Random.Range(0, entranceTransform.Length);
-		GameObject clientObj = (GameObject)Instantiate(clientTypes[clientType], entranceTransform[transformIndex].position, entranceTransform[transformIndex].rotation);
+		Instantiate(clientTypes[clientType], entranceTransform[transformIndex].position, entranceTransform[transformIndex].rotation);
 	}
 }

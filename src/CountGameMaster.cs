@@ -129,7 +129,7 @@ public class CountGameMaster : MonoBehaviour {
 					int randm = Random.Range(0, metalPong.Length);
 					audio.clip = metalPong[randm];
 					audio.Play();
-					GameObject m = (GameObject)Instantiate(standingMinion, convictionPos.position, convictionPos.rotation);
+					Instantiate(standingMinion, convictionPos.position, convictionPos.rotation);
 					Vector3 convPos = convictionPos.transform.position;
 					// Spots run in rows of 7 along z, 1.5 apart, and each new row sits 1.5 lower
 					// in x starting from 20.
@@ -200,7 +200,7 @@ public class CountGameMaster : MonoBehaviour {
 
 						spawnCount += 1;
 
-						GameObject m = (GameObject)Instantiate(minions[randomMinion], spawnPoint[randomSpawn].position, spawnPoint[randomSpawn].rotation);
+						Instantiate(minions[randomMinion], spawnPoint[randomSpawn].position, spawnPoint[randomSpawn].rotation);
 
 
 

@@ -98,7 +98,7 @@ public class EmployeeAI : MonoBehaviour
             {
                 // Random.Range with int arguments excludes the upper bound, so this adds 0 or 1
                 // and an idle worker checks for work every 2 or 3 seconds.
-                actionCounter = (float)(defaultActionCounter + UnityEngine.Random.Range(0, 2));
+                actionCounter = defaultActionCounter + UnityEngine.Random.Range(0, 2);
                 SeekJob();
             }
 
@@ -1235,8 +1235,7 @@ public class EmployeeAI : MonoBehaviour
             // step-away target.
             if (lastRandom == null)
             {
-                GameObject pointObj = new GameObject("randomPoints");
-                lastRandom = pointObj;
+                lastRandom = new GameObject("randomPoints");
             }
             lastRandom.transform.position = randomDirection;
             this.GetComponent<Movement>().SetTarget(lastRandom.transform);
@@ -1259,8 +1258,7 @@ public class EmployeeAI : MonoBehaviour
 
         if (lastRandom == null)
         {
-            GameObject pointObj = new GameObject("randomPoints");
-            lastRandom = pointObj;
+            lastRandom = new GameObject("randomPoints");
         }
         lastRandom.transform.position = randomDirection;
         this.GetComponent<Movement>().SetTarget(lastRandom.transform);

@@ -50,7 +50,7 @@ public class MessageBall : MonoBehaviour {
 			Vector3 newPos = transform.localPosition;
 			// The ball falls 500 local units per second, and after just over 3 seconds it leaves
 			// messageList.
-			newPos.y -= Time.deltaTime * (50 * 10);
+			newPos.y -= Time.deltaTime * 500;
 			transform.localPosition = newPos;
 			z += Time.deltaTime;
 			if (z > 3){

@@ -35,7 +35,7 @@ public class PurchaseCentral : MonoBehaviour {
 	/// </summary>
 	public void InstantiateNow (GameObject itemObj, int price) {
 			
-			GameObject goInst = (GameObject)Instantiate(itemObj, initialTransform.position, initialTransform.rotation);
+			Instantiate(itemObj, initialTransform.position, initialTransform.rotation);
 			GameObject.FindGameObjectWithTag("GameMaster").GetComponent<GlobalCore>().BuyItemGeneral();
 			
 	}

@@ -59,7 +59,7 @@ public class TimedMessageMaker : MonoBehaviour {
 			if(t > 300f) {
 				t = 0f;
 				int rand = Random.Range(0, eventStone.Length);
-				GameObject eventObj =(GameObject)Instantiate(eventStone[rand], transform.position, transform.rotation);
+				Instantiate(eventStone[rand], transform.position, transform.rotation);
 			}
 		}
 		
