@@ -3,8 +3,8 @@ using UnityEngine;
 public class CharacterMove : MonoBehaviour {
 	CharacterController controller;
 	public GameObject showButton;
-	float q;
-	int num;
+	float showButtonCounter;
+	int axeInHand;
 	public Transform[] axeObj;
 	public GameObject cam;
 	float moveSpeed = 4f;
@@ -23,13 +23,12 @@ public class CharacterMove : MonoBehaviour {
 
 	void Update()
 	{
-		// num indexes the axe in hand. Once every axe in axeObj is thrown, only the end-of-round
-		// check below runs.
-		if(num < axeObj.Length)
+		// Once every axe in axeObj is thrown, only the end-of-round check below runs.
+		if(axeInHand < axeObj.Length)
 		{
 			if(Input.GetButton("Fire1"))
 			{
-				axeObj[num].Rotate(Vector3.right * Time.deltaTime * 30);
+				axeObj[axeInHand].Rotate(Vector3.right * Time.deltaTime * 30);
 				chargeCounter += Time.deltaTime;
 				axePower.GetComponent<TweenAlpha>().PlayForward();
 				// The bar fills after 2 seconds held (1 s gives 0.5), but chargeCounter keeps
@@ -43,15 +42,15 @@ public class CharacterMove : MonoBehaviour {
 			{
 				axePower.GetComponent<TweenAlpha>().PlayReverse();
 
-				axeObj[num].parent = null;
-				axeObj[num].rigidbody.isKinematic = false;
-				axeObj[num].collider.isTrigger = false;
+				axeObj[axeInHand].parent = null;
+				axeObj[axeInHand].rigidbody.isKinematic = false;
+				axeObj[axeInHand].collider.isTrigger = false;
 				// The impulse scales with hold time: 1.5 s held gives 150 along the axe's local
 				// up.
-				axeObj[num].rigidbody.AddRelativeForce(Vector3.up * chargeCounter * 100f, ForceMode.Impulse);
-				axeObj[num].rigidbody.AddRelativeTorque(Vector3.left * 8000);
+				axeObj[axeInHand].rigidbody.AddRelativeForce(Vector3.up * chargeCounter * 100f, ForceMode.Impulse);
+				axeObj[axeInHand].rigidbody.AddRelativeTorque(Vector3.left * 8000);
 				chargeCounter = 0;
-				num ++;
+				axeInHand ++;
 				axesRemaining --;
 				if(axesRemaining == 0)
 				{
@@ -59,9 +58,9 @@ public class CharacterMove : MonoBehaviour {
 				}
 				axeLabel.text = axesRemaining + " Axes Left";
 
-				if(num < axeObj.Length)
+				if(axeInHand < axeObj.Length)
 				{
-					axeObj[num].GetComponent<TweenPosition>().PlayForward();
+					axeObj[axeInHand].GetComponent<TweenPosition>().PlayForward();
 				}
 				return;
 			}
@@ -71,8 +70,8 @@ public class CharacterMove : MonoBehaviour {
 		// buttonBool stops this from running again.
 		if(axesRemaining == 0 && buttonBool == false)
 		{
-			q += Time.deltaTime;
-			if(q > 2)
+			showButtonCounter += Time.deltaTime;
+			if(showButtonCounter > 2)
 			{
 				showButton.GetComponent<TweenAlpha>().PlayForward();
 				Screen.lockCursor = false;

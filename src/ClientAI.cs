@@ -366,10 +366,10 @@ public class ClientAI : MonoBehaviour {
 			if(dropCounter>3f){
 				dropNow = false;
 				currentMugInHand.transform.parent = null;
-				Vector3 angleMilk = currentMugInHand.transform.eulerAngles;
-				angleMilk.x = 0f;
-				angleMilk.z = 0f;
-				currentMugInHand.transform.eulerAngles = angleMilk;
+				Vector3 mugAngles = currentMugInHand.transform.eulerAngles;
+				mugAngles.x = 0f;
+				mugAngles.z = 0f;
+				currentMugInHand.transform.eulerAngles = mugAngles;
 				currentMugInHand.collider.enabled = true;
 				currentMugInHand.collider.isTrigger = false;
 				currentMugInHand.rigidbody.isKinematic  = false;
@@ -391,17 +391,17 @@ public class ClientAI : MonoBehaviour {
 	/// armor then needs at least 5 entries.
 	/// </summary>
 	void RandomizeArmor(){
-		int rnd = Random.Range(0, arms.Length);
-		arms[rnd].SetActive(true);
-		int rnd2 = Random.Range(0, armor.Length);
-		armor[rnd2].SetActive(true);
-		if(rnd2 ==3 || rnd2 ==4){
+		int armIndex = Random.Range(0, arms.Length);
+		arms[armIndex].SetActive(true);
+		int armorIndex = Random.Range(0, armor.Length);
+		armor[armorIndex].SetActive(true);
+		if(armorIndex ==3 || armorIndex ==4){
 			armor[3].SetActive(true);
 			armor[4].SetActive(true);
 		}
 
-		int rnd3 = Random.Range(0, bodyColor.Length);
-		meshObj.renderer.material = bodyColor[rnd3];
+		int colorIndex = Random.Range(0, bodyColor.Length);
+		meshObj.renderer.material = bodyColor[colorIndex];
 	}
 
 	/// <summary>
@@ -420,9 +420,9 @@ public class ClientAI : MonoBehaviour {
 	/// </summary>
 	public void ExitNow(){
 		isLeaving = true;
-		GameObject clientMaster = GameObject.FindGameObjectWithTag("GameMaster");
-		int length = clientMaster.GetComponent<ClientMaster>().entranceTransform.Length;
-		entranceTransform = clientMaster.GetComponent<ClientMaster>().entranceTransform[Random.Range(0,length)];
+		GameObject gameMaster = GameObject.FindGameObjectWithTag("GameMaster");
+		int length = gameMaster.GetComponent<ClientMaster>().entranceTransform.Length;
+		entranceTransform = gameMaster.GetComponent<ClientMaster>().entranceTransform[Random.Range(0,length)];
 		destinationSeat = entranceTransform.gameObject;
 		GetComponent<IKCtrl>().SetIK(false);
 		SetSpeed(normalSpeed);

@@ -14,13 +14,13 @@ public class ConfirmController : MonoBehaviour {
 	public int research;
 	public int cooking;
 
-	public void SetConfirmationDetail(GameObject referback, string eName, int eHiring, int eWage, int eAge, float eSpeed, float eEnergy, float eResearch, float eCooking){
+	public void SetConfirmationDetail(GameObject candidate, string eName, int eHiring, int eWage, int eAge, float eSpeed, float eEnergy, float eResearch, float eCooking){
 		nameObj.text = eName;
 		hiringObj.text = "Hiring Fee: "+eHiring+"gold";
 		wageObj.text = "Daily Wage: "+eWage+"gold";
 		hiringFee = eHiring;
 		wageFee = eWage;
-		reference = referback;
+		reference = candidate;
 		age = eAge;
 		// Stats arrive as fractions and are kept as truncated percentages, for example 0.756
 		// becomes 75.

@@ -40,7 +40,7 @@ public class CountGameMaster : MonoBehaviour {
 	bool collectionScreen;
 	float nextSpawn = 1f;
 	bool gameEnded;
-	float j;
+	float spawnCounter;
 
 	public  Transform[] spawnPoint;
 	int spawnCount;
@@ -185,14 +185,14 @@ public class CountGameMaster : MonoBehaviour {
 		{
 			if(gameEnded == false)
 			{
-				j += Time.deltaTime;
+				spawnCounter += Time.deltaTime;
 				// Spawning stops at targetCount minions, and t resets so the 15 s end delay counts
 				// from the last one.
 				if(currentCount != targetCount)
 				{
-					if(j > nextSpawn)
+					if(spawnCounter > nextSpawn)
 					{
-						j = 0;
+						spawnCounter = 0;
 						nextSpawn = Random.Range(0.5f, 2f);
 						// Needs at least 6 spawn points and 4 minion prefabs.
 						int randomSpawn = Random.Range(0, 6);

@@ -1242,8 +1242,8 @@ public class EmployeeAI : MonoBehaviour
             randomCounter = 0;
 
             //thought
-            int texting = UnityEngine.Random.Range(0, gotNothing.Length);
-            textMeshObj.GetComponent<FaceCamera>().SetTextThoughts(gotNothing[texting]);
+            int thoughtIndex = UnityEngine.Random.Range(0, gotNothing.Length);
+            textMeshObj.GetComponent<FaceCamera>().SetTextThoughts(gotNothing[thoughtIndex]);
         }
 
     }
@@ -1478,12 +1478,12 @@ public class EmployeeAI : MonoBehaviour
         isLeaving = true;
 
         //set destination
-        GameObject msObj = GameObject.FindGameObjectWithTag("GameMaster");
+        GameObject gameMaster = GameObject.FindGameObjectWithTag("GameMaster");
         // Random.Range with int arguments excludes size, so every entrance can be chosen.
         // ClientMaster must list at least one entrance.
-        int size = msObj.GetComponent<ClientMaster>().entranceTransform.Length;
+        int size = gameMaster.GetComponent<ClientMaster>().entranceTransform.Length;
         int choice = UnityEngine.Random.Range(0, size);
-        entranceTransform = msObj.GetComponent<ClientMaster>().entranceTransform[choice];
+        entranceTransform = gameMaster.GetComponent<ClientMaster>().entranceTransform[choice];
 
         this.GetComponent<Movement>().SetTarget(entranceTransform);
 

@@ -124,13 +124,13 @@ public class EmployeeController : MonoBehaviour {
 		if(Input.GetButtonDown("Fire1"))
 		{
 			
-			NavMeshHit hit2;
+			NavMeshHit navMeshHit;
 			
 			// Looks for a navmesh point within 100 units; if none is found the click does nothing
 			// and the worker stays picked up.
-			if(NavMesh.SamplePosition(transform.position, out hit2, 100, 1))
+			if(NavMesh.SamplePosition(transform.position, out navMeshHit, 100, 1))
 			{
-				var sample = hit2.position;
+				var sample = navMeshHit.position;
 				
 				dropCounter = 4;
 				

@@ -28,12 +28,12 @@ public class EmploymentMaster : MonoBehaviour {
 	/// </summary>
 	public void EmployNow(string eName, int ePosition, int hiringFee, int wageFee, int age, int speed, int energy, int cooking, int research)
 	{
-		var r = Random.Range(0, GetComponent<ClientMaster>().entranceTransform.Length);
+		var transformIndex = Random.Range(0, GetComponent<ClientMaster>().entranceTransform.Length);
 
 		var employee =
 			(GameObject)Instantiate(workers[ePosition], 
-			                        GetComponent<ClientMaster>().entranceTransform[r].position,
-			                        GetComponent<ClientMaster>().entranceTransform[r].rotation);
+			                        GetComponent<ClientMaster>().entranceTransform[transformIndex].position,
+			                        GetComponent<ClientMaster>().entranceTransform[transformIndex].rotation);
 
 
         employee.GetComponent<EmployeeAI>().nameStr = eName;
@@ -50,8 +50,8 @@ public class EmploymentMaster : MonoBehaviour {
 
 
         //Random message
-        var x = Random.Range(0, employMessage.Length);
-        employee.GetComponent<EmployeeAI>().SetThought(employMessage[x]);
+        var messageIndex = Random.Range(0, employMessage.Length);
+        employee.GetComponent<EmployeeAI>().SetThought(employMessage[messageIndex]);
 
 
         GameObject.FindGameObjectWithTag("GameMaster").GetComponent<GlobalCore>().Hiring();
@@ -72,8 +72,8 @@ public class EmploymentMaster : MonoBehaviour {
 			workerWindow.GetComponent<TweenAlpha>().PlayReverse();
 
             //Random message
-            var x = Random.Range(0, fireMessage.Length);
-            currentSelectedWorker.GetComponent<EmployeeAI>().SetThought(fireMessage[x]);
+            var messageIndex = Random.Range(0, fireMessage.Length);
+            currentSelectedWorker.GetComponent<EmployeeAI>().SetThought(fireMessage[messageIndex]);
 
             GameObject.FindGameObjectWithTag("GameMaster").GetComponent<GlobalCore>().Firing();
             CloseWindow();
@@ -102,26 +102,26 @@ public class EmploymentMaster : MonoBehaviour {
 	public void PayWage()
 	{
 				
-		var w = GameObject.FindGameObjectsWithTag("Employee");
+		var employees = GameObject.FindGameObjectsWithTag("Employee");
 		
-		var h = 0;
+		var totalWage = 0;
 		
-		foreach(var g in w)
+		foreach(var employee in employees)
 		{
-			h += g.GetComponent<EmployeeAI>().wageFee;
+			totalWage += employee.GetComponent<EmployeeAI>().wageFee;
 		}
 
-        GetComponent<PurchaseCentral>().PayMoney(h);
+        GetComponent<PurchaseCentral>().PayMoney(totalWage);
 
 
-        if (h == 0)
+        if (totalWage == 0)
         {
             GetComponent<MessageMaster>().AddRedMessage(
                 "We Have Zero Staff Members!\n \nI am starting to get worried that we have no staff working in the tavern. You need talented people to succeed.");
             return;
         }
 
-        GetComponent<MessageMaster>().AddGreenMessage("Daily Wage Report\n \nYou've paid "+ h +" GOLD for the "+w.Length.ToString() +" employees currently working for you.");
+        GetComponent<MessageMaster>().AddGreenMessage("Daily Wage Report\n \nYou've paid "+ totalWage +" GOLD for the "+employees.Length.ToString() +" employees currently working for you.");
 	}
 	
 	/// <summary>
@@ -155,18 +155,18 @@ public class EmploymentMaster : MonoBehaviour {
 	{
 		if(currentSelectedWorker != null)
 		{
-			var n = currentSelectedWorker.GetComponent<EmployeeAI>().tiredness;
+			var tiredness = currentSelectedWorker.GetComponent<EmployeeAI>().tiredness;
 			
-			var m = currentSelectedWorker.GetComponent<EmployeeAI>().morale;
+			var morale = currentSelectedWorker.GetComponent<EmployeeAI>().morale;
 			
 			// Slider values run 0 to 1, so stats on a 0 to 100 scale are divided by 100.
-			n/= 100;
+			tiredness/= 100;
 			
-			m/= 100;
+			morale/= 100;
 			
-			sliderMorale.value = m;
+			sliderMorale.value = morale;
 			
-			sliderTiredness.value = n;
+			sliderTiredness.value = tiredness;
 			
 			wageLabel.text = "Wage: " + currentSelectedWorker.GetComponent<EmployeeAI>().wageFee + " GOLD"; 
 		}

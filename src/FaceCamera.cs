@@ -57,20 +57,20 @@ public class FaceCamera : MonoBehaviour {
 	{
 		if(counter < deathCounter)
 		{			
-			var x = GetComponent<TextMesh>().color;
+			var color = GetComponent<TextMesh>().color;
 			
-			x.a += Time.deltaTime * alphaSpeed;
+			color.a += Time.deltaTime * alphaSpeed;
 			
-			GetComponent<TextMesh>().color = x;
+			GetComponent<TextMesh>().color = color;
 		}
 		
 		if(counter > deathCounter)
 		{		
-			var x = GetComponent<TextMesh>().color;
+			var color = GetComponent<TextMesh>().color;
 			
-			x.a -= Time.deltaTime * alphaSpeed;
+			color.a -= Time.deltaTime * alphaSpeed;
 			
-			GetComponent<TextMesh>().color = x;
+			GetComponent<TextMesh>().color = color;
 		}
 		
 		

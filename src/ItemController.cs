@@ -39,13 +39,13 @@ public class ItemController : MonoBehaviour {
 				purchaseCentral.currentInstantiated = this.gameObject;
 				purchaseCentral.counter = 1;
 				
-				var d = transform.eulerAngles;
+				var angles = transform.eulerAngles;
 				
 				// Clears tilt so the item is held upright, keeping only its yaw.
-				d.x = 0;
-				d.z = 0;
+				angles.x = 0;
+				angles.z = 0;
 				
-				transform.eulerAngles = d;
+				transform.eulerAngles = angles;
 				
 				// Collider and physics are off while carried so it does not push into other
 				// objects; whatever places it must turn them back on.

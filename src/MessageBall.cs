@@ -12,7 +12,7 @@ public class MessageBall : MonoBehaviour {
 	public GameObject objectObj;
 	public int newWage;
 	public int nextOffer;
-	float z;
+	float dropCounter;
 	MessageMaster messageMaster;
 
 	void Awake(){
@@ -52,8 +52,8 @@ public class MessageBall : MonoBehaviour {
 			// messageList.
 			newPos.y -= Time.deltaTime * 500;
 			transform.localPosition = newPos;
-			z += Time.deltaTime;
-			if (z > 3){
+			dropCounter += Time.deltaTime;
+			if (dropCounter > 3){
 				dropFade = false;
 				messageMaster = GameObject.FindGameObjectWithTag("GameMaster").GetComponent<MessageMaster>();
 				messageMaster.KillMessage(this.gameObject);

@@ -84,9 +84,9 @@ public class MessageMaster : MonoBehaviour {
 		messageList.Add(newMessage);
 		RealignMessage();
 	}
-	public void AddBlueMessageOffer(int nextOffer, string addinText){
+	public void AddBlueMessageOffer(int nextOffer, string storyText){
 		newMessage = Instantiate(blueMessage, transform.position, transform.rotation) as GameObject;
-		string baseString = "Job Offer\n \nAmazing job! You have handled the running of this tavern superbly. We have a new job opportunity for you at a new location if you are interested. The job comes with a initial investment of " + nextOffer + "GOLD  and needless to say, it is going to be a larger and probably a harder project. Give it some thought and please let me know. \n \n" + addinText + "\n \nAre you interested in taking this job?";
+		string baseString = "Job Offer\n \nAmazing job! You have handled the running of this tavern superbly. We have a new job opportunity for you at a new location if you are interested. The job comes with a initial investment of " + nextOffer + "GOLD  and needless to say, it is going to be a larger and probably a harder project. Give it some thought and please let me know. \n \n" + storyText + "\n \nAre you interested in taking this job?";
 		newMessage.GetComponent<MessageBall>().baseText = baseString;
 		newMessage.GetComponent<MessageBall>().nextOffer = nextOffer;
 		newMessage.GetComponent<MessageBall>().type = 5;

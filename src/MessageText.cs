@@ -6,8 +6,8 @@ public class MessageText : MonoBehaviour {
 	/// <summary>
 	/// Resetting alpha to full restarts the fade for each new message.
 	/// </summary>
-	public void ShowMessage(string tex){
-		GetComponent<TextMesh>().text = tex;
+	public void ShowMessage(string text){
+		GetComponent<TextMesh>().text = text;
 		Color col = GetComponent<TextMesh>().color;
 		col.a = 1f;
 		GetComponent<TextMesh>().color = col;

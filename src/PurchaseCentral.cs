@@ -98,20 +98,20 @@ public class PurchaseCentral : MonoBehaviour {
 		
 		turn = Input.GetAxis("Mouse ScrollWheel");
 		
-		Vector3 mugRotation = currentInstantiated.transform.eulerAngles;
+		Vector3 itemRotation = currentInstantiated.transform.eulerAngles;
 		
 		if (Input.GetButtonDown("Fire2")) {
 			// Right click turns the item 45 degrees at once; the scroll wheel turns it smoothly
 			// through turnRate.
-			mugRotation.y += 45f;
+			itemRotation.y += 45f;
 			
 			audio.clip = turnSound;
 			audio.Play();
 		}
 		
-		mugRotation.y += turn * Time.deltaTime * turnRate;
+		itemRotation.y += turn * Time.deltaTime * turnRate;
 		
-		currentInstantiated.transform.eulerAngles = mugRotation;
+		currentInstantiated.transform.eulerAngles = itemRotation;
 		
 	}
 	
