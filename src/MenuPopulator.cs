@@ -4,7 +4,7 @@ public class MenuPopulator : MonoBehaviour {
 	
 	public GameObject[] models;
 	private float counter;
-	private int num = 0;
+	private int modelIndex = 0;
 	
 	public Transform endPoint;
 	
@@ -26,16 +26,16 @@ public class MenuPopulator : MonoBehaviour {
 			
 			counter = 0;
 			
-			if(Vector3.Distance(models[num].transform.position, endPoint.position) < 3)
+			if(Vector3.Distance(models[modelIndex].transform.position, endPoint.position) < 3)
 			{
-				models[num].transform.position = this.transform.position;
+				models[modelIndex].transform.position = this.transform.position;
 			}
 			
-			num++;
+			modelIndex++;
 			
-			if(num == models.Length)
+			if(modelIndex == models.Length)
 			{
-				num = 0;
+				modelIndex = 0;
 			}
 			
 		}

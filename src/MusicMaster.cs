@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MusicMaster : MonoBehaviour {
 	
-	int num;
+	int trackIndex;
 	
 	float nextTrackCounter;
 	float trackCounter = 1f;
@@ -26,15 +26,15 @@ public class MusicMaster : MonoBehaviour {
 				
 					nextTrackCounter = 0f;
 				
-					num = Random.Range(0, open.Length);
-					audio.clip = open[num];
+					trackIndex = Random.Range(0, open.Length);
+					audio.clip = open[trackIndex];
 					audio.Play();
-					// num is reassigned at random before each play, so this wrap has no effect on
-					// which track plays next.
-					num = num + 1;
+					// trackIndex is reassigned at random before each play, so this wrap has no effect
+					// on which track plays next.
+					trackIndex = trackIndex + 1;
 				
-					if (num == open.Length) {
-						num = 0;
+					if (trackIndex == open.Length) {
+						trackIndex = 0;
 					}
 					
 				}

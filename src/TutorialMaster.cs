@@ -5,22 +5,22 @@ public class TutorialMaster : MonoBehaviour {
 	public GameObject externalCont;
 	public GameObject[] nextPanel;
 	
-	int num = -1;
+	int panelIndex = -1;
 	bool tutOn;
 	
 	
 	/// <summary>
-	/// Only valid after ShowExt, since num starts at -1.
+	/// Only valid after ShowExt, since panelIndex starts at -1.
 	/// </summary>
 	public void ShowNextTut () {
-		nextPanel[num].GetComponent<TweenAlpha>().PlayForward();
+		nextPanel[panelIndex].GetComponent<TweenAlpha>().PlayForward();
 		externalCont.SetActive(false);
 	}
 	
 	public void ShowExt () {
-		// After SkipTut, num stops advancing and the panel is no longer shown.
+		// After SkipTut, panelIndex stops advancing and the panel is no longer shown.
 		if(!tutOn) {
-			num++;
+			panelIndex++;
 			externalCont.SetActive(true);
 		}
 	}
