@@ -1447,18 +1447,19 @@ public class EmployeeAI : MonoBehaviour
 
     void ClearAllPhase()
     {
+        // A cook job that is handed back frees the oven it reserved, unless the pie is already
+        // out and the oven was freed then.
+        if (currentJob.GetComponent<JobStone>().type == JobQueue.jobType.cookFood && currentJob.GetComponent<JobStone>().pitStop02 != null && !phase02Done())
+        {
+            currentJob.GetComponent<JobStone>().pitStop02.GetComponent<OvenController>().reserved = false;
+        }
+
         currentJob.GetComponent<JobStone>().phase01 = false;
         currentJob.GetComponent<JobStone>().phase01Done = false;
         currentJob.GetComponent<JobStone>().phase02 = false;
         currentJob.GetComponent<JobStone>().phase02Done = false;
         currentJob.GetComponent<JobStone>().phase03 = false;
         currentJob.GetComponent<JobStone>().phase03Done = false;
-
-        // A cook job that is handed back frees the oven it reserved.
-        if (currentJob.GetComponent<JobStone>().type == JobQueue.jobType.cookFood && currentJob.GetComponent<JobStone>().pitStop02 != null)
-        {
-            currentJob.GetComponent<JobStone>().pitStop02.GetComponent<OvenController>().reserved = false;
-        }
 
         currentJob.GetComponent<JobStone>().pitStop01 = null;
         currentJob.GetComponent<JobStone>().pitStop02 = null;

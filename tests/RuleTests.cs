@@ -189,6 +189,29 @@ public class RuleTests : Game
 	}
 
 	[Fact]
+	public void FiringACookFreesTheOvenOnlyWhileItHoldsIt()
+	{
+		foreach (bool pieIsOut in new[] { false, true })
+		{
+			Load("level01");
+			OneGuest(1);
+			var cook = Hire(1).GetComponent<EmployeeAI>();
+			var fire = Find<OvenMother>("Oven").fireParticle;
+			Assert.True(RunUntil(() => fire.activeSelf, 200));
+			var oven = Tagged("Oven").Select(each => each.GetComponent<OvenController>()).Single(each => each.reserved);
+			if (pieIsOut)
+			{
+				// Once the pie is out the oven is free, and a hold that another cook takes stays.
+				Assert.True(RunUntil(() => !fire.activeSelf, 100));
+				Assert.False(oven.reserved);
+				oven.reserved = true;
+			}
+			cook.ExitNow();
+			Assert.Equal(pieIsOut, oven.reserved);
+		}
+	}
+
+	[Fact]
 	public void APriorityJobComesAfterThreeNormalOnes()
 	{
 		Load("level01");
